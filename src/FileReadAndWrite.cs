@@ -1,0 +1,149 @@
+using System;
+using System.Text;
+using System.IO;
+
+namespace PrintSystem.AppCode
+{
+    /// <summary>
+    /// Static helpers for writing and reading whole text files. The FileStream pair always uses
+    /// UTF-8; the StreamReader/StreamWriter pair uses Encoding.Default, the system ANSI code page,
+    /// so text written by one pair may not read back correctly through the other.
+    /// </summary>
+    public class FileReadAndWrite
+    {
+        /// <summary>
+        /// Instance constructor does nothing; all members are static.
+        /// </summary>
+        public FileReadAndWrite() { }
+
+        #region 二进制文件流对象FileStream
+
+        /// <summary>
+        /// 方法一：使用FileStream对象实现写文件
+        /// </summary>
+        /// <param name="msg"></param>
+        /// <param name="filename"></param>
+        public static void FileStreamWriteFile(string msg, string filename)
+        {
+            // Any failure is rethrown with throw e, which resets the stack trace to this method.
+            try
+            {
+                byte[] byData;
+                char[] charData;
+                // FileMode.Create truncates an existing file, so the new content always replaces
+                // the old rather than appending.
+                FileStream fs = new FileStream(filename, FileMode.Create);
+                charData = msg.ToCharArray();
+                // The buffer is sized from the exact UTF-8 byte count, so it holds the whole
+                // message with no trailing zeros; a null msg throws here.
+                byData = new byte[Encoding.UTF8.GetByteCount(charData)];
+                //把字符数组的数据提取到字节数组，字符按UTF8编码转换
+                Encoder encoder = Encoding.UTF8.GetEncoder();
+                // flush is true so the encoder emits everything it holds.
+                encoder.GetBytes(charData, 0, charData.Length, byData, 0, true);
+
+                // On a freshly created file the position is already zero.
+                fs.Seek(0, SeekOrigin.Begin);
+                //开始写入
+                fs.Write(byData, 0, byData.Length);
+                //清空缓冲区、关闭流
+                fs.Close();
+            }
+            catch (Exception e)
+            {
+                //抛出异常
+                throw e;
+            }
+        }
+        /// <summary>
+        /// 方法二：使用FileStream对象实现读文件
+        /// </summary>
+        /// <param name="filePath"></param>
+        public static String FileStreamReadFile(string filePath)
+        {
+            // Only the first 100 bytes of the file are ever read; longer content is cut off, and a
+            // cut inside a multi-byte UTF-8 character decodes as a replacement character.
+            byte[] byData = new byte[100];
+            char[] charData = new char[100];
+            try
+            {
+                // The stream is closed only on the success path; an exception after opening leaves
+                // it open until collected.
+                FileStream fs = new FileStream(filePath, FileMode.Open);
+                //设置开始位置
+                fs.Seek(0, SeekOrigin.Begin);
+                //开始读取
+                fs.Read(byData, 0, byData.Length);
+                Decoder decoder = Encoding.UTF8.GetDecoder();
+                // All 100 bytes are decoded even when the file is shorter; the unread bytes stay
+                // zero and become '\0' characters.
+                decoder.GetChars(byData, 0, byData.Length, charData, 0);
+                fs.Close();
+            }
+            catch (Exception e)
+            {
+                //抛出异常
+                throw e;
+            }
+            // Strips the '\0' padding left by a file shorter than 100 bytes. A file of exactly 100
+            // ASCII bytes comes back as all 100 characters.
+            return new string(charData).TrimEnd('\0');
+        }
+        #endregion
+
+        #region 文本文件读写类StreamReader和StreamWriter
+
+        /// <summary>
+        /// 方法一：写入文件
+        /// </summary>
+        /// <param name="msg"></param>
+        /// <param name="filename"></param>
+        public static void StreamWriterWriteFile(string msg, string filename)
+        {
+            // append is false, so the file is overwritten. The writer is created outside the try,
+            // so a bad path or a locked file throws to the caller instead of being logged.
+            StreamWriter sw = new StreamWriter(filename, false, Encoding.Default);
+
+            try
+            {
+                //开始写入
+                sw.Write(msg);
+                //清空缓冲区
+                //关闭流
+                sw.Close();
+            }
+            catch
+            {
+                // A write failure is only logged; the caller gets no exception or return value to
+                // tell it the file was not written.
+                Log.LogHelper.error("文件写入失败");
+            }
+        }
+
+        /// <summary>
+        /// 方法二：读文件
+        /// </summary>
+        /// <param name="filePath"></param>
+        public static String StreamReaderReadFile(string filePath)
+        {
+            // Returns an empty string on any failure, so a missing file and an empty file look the
+            // same to the caller.
+            string mystr = "";
+            try
+            {
+                // Encoding.Default means the system ANSI code page, matching
+                // StreamWriterWriteFile.
+                StreamReader fs = new StreamReader(filePath, Encoding.Default);
+                mystr = fs.ReadToEnd();
+                fs.Close();
+            }
+            catch
+            {
+            }
+            return mystr;
+        }
+        #endregion
+
+
+    }
+}
