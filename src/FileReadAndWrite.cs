@@ -61,22 +61,21 @@ namespace PrintSystem.AppCode
         /// <param name="filePath"></param>
         public static String FileStreamReadFile(string filePath)
         {
-            // Only the first 100 bytes of the file are ever read; longer content is cut off, and a
-            // cut inside a multi-byte UTF-8 character decodes as a replacement character.
-            byte[] byData = new byte[100];
-            char[] charData = new char[100];
+            // The buffers are sized from the file, so the whole file is read and decoded.
+            byte[] byData;
+            char[] charData;
             try
             {
                 // The stream is closed only on the success path; an exception after opening leaves
                 // it open until collected.
                 FileStream fs = new FileStream(filePath, FileMode.Open);
+                byData = new byte[fs.Length];
                 //设置开始位置
                 fs.Seek(0, SeekOrigin.Begin);
                 //开始读取
                 fs.Read(byData, 0, byData.Length);
                 Decoder decoder = Encoding.UTF8.GetDecoder();
-                // All 100 bytes are decoded even when the file is shorter; the unread bytes stay
-                // zero and become '\0' characters.
+                charData = new char[decoder.GetCharCount(byData, 0, byData.Length)];
                 decoder.GetChars(byData, 0, byData.Length, charData, 0);
                 fs.Close();
             }
@@ -85,8 +84,6 @@ namespace PrintSystem.AppCode
                 //抛出异常
                 throw e;
             }
-            // Strips the '\0' padding left by a file shorter than 100 bytes. A file of exactly 100
-            // ASCII bytes comes back as all 100 characters.
             return new string(charData).TrimEnd('\0');
         }
         #endregion

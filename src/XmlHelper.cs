@@ -153,8 +153,7 @@ namespace PrintSystem.AppCode
     }
 
     /// <summary>
-    /// The serializer is always built for tripData, whatever TData is, so passing another type
-    /// fails at serialize time; FileMode.Create overwrites any existing file.
+    /// The serializer is built for TData; FileMode.Create overwrites any existing file.
     /// </summary>
     public static void SaveClientDate<TData>(TData _T, string filename)
     {
@@ -163,7 +162,7 @@ namespace PrintSystem.AppCode
       {
         Directory.CreateDirectory(Environment.CurrentDirectory + "/opFolder");
       }
-      System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(typeof(tripData));
+      System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(typeof(TData));
       using (FileStream fs = new FileStream(xmlFilePath, FileMode.Create))
       {
         xs.Serialize(fs, _T);
@@ -349,6 +348,9 @@ namespace PrintSystem.AppCode
                 {
                   case "System.Int32":
                     p.SetValue(item, Convert.ToInt32(att_value), null);
+                    break;
+                  case "System.Int64":
+                    p.SetValue(item, Convert.ToInt64(att_value), null);
                     break;
                   case "System.Boolean":
                     p.SetValue(item, Convert.ToBoolean(att_value), null);

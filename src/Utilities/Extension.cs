@@ -227,9 +227,9 @@ namespace PrintSystem.AppCode.Utilities
         #region 判断中文字数量
         public static int CountOfChineseLetter(this string target)
         {
-            // Counts characters encoded as two bytes in the system's default ANSI code page, for
-            // example "ab中" gives 4 - 3 = 1; the result depends on that code page.
-            return System.Text.Encoding.Default.GetBytes(target).Length - target.Length;
+            // Counts characters encoded as two bytes in GBK, the code page encodeHexStr uses, for
+            // example "ab中" gives 4 - 3 = 1.
+            return System.Text.Encoding.GetEncoding("GBK").GetBytes(target).Length - target.Length;
         }
         #endregion
 
