@@ -1,0 +1,23 @@
+// Stand-in for the remote print service: hosts StandInPrintService at the address of App.config
+// until the process is stopped.
+using System;
+using System.Configuration;
+using System.ServiceModel;
+using System.Threading;
+using PrintSystem.PrintService;
+
+namespace PrintSystem.Stubs
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            string address = ConfigurationManager.AppSettings["address"];
+            ServiceHost host = new ServiceHost(new StandInPrintService());
+            host.AddServiceEndpoint(typeof(IPrintService), StandInPrintService.CreateBinding(), address);
+            host.Open();
+            Console.WriteLine("print service stand-in listening at " + address);
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
