@@ -2,9 +2,7 @@
 // until the process is stopped.
 using System;
 using System.Configuration;
-using System.ServiceModel;
 using System.Threading;
-using PrintSystem.PrintService;
 
 namespace PrintSystem.Stubs
 {
@@ -13,9 +11,7 @@ namespace PrintSystem.Stubs
         public static void Main()
         {
             string address = ConfigurationManager.AppSettings["address"];
-            ServiceHost host = new ServiceHost(new StandInPrintService());
-            host.AddServiceEndpoint(typeof(IPrintService), StandInPrintService.CreateBinding(), address);
-            host.Open();
+            StandInPrintService.Open(address);
             Console.WriteLine("print service stand-in listening at " + address);
             Thread.Sleep(Timeout.Infinite);
         }

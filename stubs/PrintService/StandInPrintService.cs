@@ -29,6 +29,17 @@ namespace PrintSystem.Stubs
                 new HttpTransportBindingElement());
         }
 
+        /// <summary>
+        /// Hosts a new stand-in at the address, on that binding, and opens it.
+        /// </summary>
+        public static ServiceHost Open(string address)
+        {
+            ServiceHost host = new ServiceHost(new StandInPrintService());
+            host.AddServiceEndpoint(typeof(IPrintService), CreateBinding(), address);
+            host.Open();
+            return host;
+        }
+
         public DataTable 打印系统采购商登录(string 用户账号, string 密码)
         {
             return Rows("采购商", r => r["用户账号"].ToString() == 用户账号 && r["密码"].ToString() == 密码);
@@ -43,8 +54,11 @@ namespace PrintSystem.Stubs
         public DataTable 打印系统入库查询行程单号范围是否存在(string 行程单开始号, string 行程单结束号, int 客户主键)
         {
             long start = long.Parse(行程单开始号), end = long.Parse(行程单结束号);
-            return Rows("行程单", r => r["采购商ID"].ToString() == 客户主键.ToString()
-                && long.Parse(r["行程单号"].ToString()) >= start && long.Parse(r["行程单号"].ToString()) <= end);
+            return Rows("行程单", r =>
+            {
+                long number = long.Parse(r["行程单号"].ToString());
+                return r["采购商ID"].ToString() == 客户主键.ToString() && number >= start && number <= end;
+            });
         }
 
         public DataTable 打印系统更新行程单创建信息(long 主键, string 票号, string 创建信息, int 创建状态, string 创建时间)

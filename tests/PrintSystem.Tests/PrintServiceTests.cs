@@ -17,9 +17,7 @@ namespace PrintSystem.Tests
             free.Start();
             string address = "http://localhost:" + ((IPEndPoint)free.LocalEndpoint).Port + "/PrintService";
             free.Stop();
-            ServiceHost host = new ServiceHost(new StandInPrintService());
-            host.AddServiceEndpoint(typeof(IPrintService), StandInPrintService.CreateBinding(), address);
-            host.Open();
+            ServiceHost host = StandInPrintService.Open(address);
             try
             {
                 IPrintService service = new ChannelFactory<IPrintService>(StandInPrintService.CreateBinding(), new EndpointAddress(address)).CreateChannel();
