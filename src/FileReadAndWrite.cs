@@ -30,24 +30,27 @@ namespace PrintSystem.AppCode
             {
                 byte[] byData;
                 char[] charData;
-                // FileMode.Create truncates an existing file, so the new content always replaces
-                // the old rather than appending.
-                FileStream fs = new FileStream(filename, FileMode.Create);
+                // A null msg throws here, before the file is opened.
                 charData = msg.ToCharArray();
                 // The buffer is sized from the exact UTF-8 byte count, so it holds the whole
-                // message with no trailing zeros; a null msg throws here.
+                // message with no trailing zeros.
                 byData = new byte[Encoding.UTF8.GetByteCount(charData)];
                 //把字符数组的数据提取到字节数组，字符按UTF8编码转换
                 Encoder encoder = Encoding.UTF8.GetEncoder();
                 // flush is true so the encoder emits everything it holds.
                 encoder.GetBytes(charData, 0, charData.Length, byData, 0, true);
 
-                // On a freshly created file the position is already zero.
-                fs.Seek(0, SeekOrigin.Begin);
-                //开始写入
-                fs.Write(byData, 0, byData.Length);
-                //清空缓冲区、关闭流
-                fs.Close();
+                // FileMode.Create truncates an existing file, so the new content always replaces
+                // the old rather than appending. using closes the stream when a write fails too.
+                using (FileStream fs = new FileStream(filename, FileMode.Create))
+                {
+                    // On a freshly created file the position is already zero.
+                    fs.Seek(0, SeekOrigin.Begin);
+                    //开始写入
+                    fs.Write(byData, 0, byData.Length);
+                    //清空缓冲区、关闭流
+                    fs.Close();
+                }
             }
             catch (Exception e)
             {
@@ -98,22 +101,25 @@ namespace PrintSystem.AppCode
         public static void StreamWriterWriteFile(string msg, string filename)
         {
             // append is false, so the file is overwritten. The writer is created outside the try,
-            // so a bad path or a locked file throws to the caller instead of being logged.
-            StreamWriter sw = new StreamWriter(filename, false, Encoding.Default);
-
-            try
+            // so a bad path or a locked file throws to the caller instead of being logged; using
+            // closes it when a write fails too.
+            using (StreamWriter sw = new StreamWriter(filename, false, Encoding.Default))
             {
-                //开始写入
-                sw.Write(msg);
-                //清空缓冲区
-                //关闭流
-                sw.Close();
-            }
-            catch
-            {
-                // A write failure is only logged; the caller gets no exception or return value to
-                // tell it the file was not written.
-                Log.LogHelper.error("文件写入失败");
+                try
+                {
+                    //开始写入
+                    sw.Write(msg);
+                    //清空缓冲区
+                    //关闭流
+                    sw.Close();
+                }
+                catch
+                {
+                    // A write failure is logged and then thrown on, so the caller knows the file was
+                    // not written.
+                    Log.LogHelper.error("文件写入失败");
+                    throw;
+                }
             }
         }
 

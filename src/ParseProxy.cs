@@ -320,7 +320,7 @@ namespace PrintSystem.AppCode
                 }
                else if (msgListAll[6].Trim().ToUpper().Contains("VOID") && msgListAll[6].Trim().ToUpper() != "VOID")
                 {
-                    result.fromcity1 = msgListAll[6].Trim().Replace("VOID","").Trim();
+                    result.fromcity1 = Regex.Replace(msgListAll[6].Trim(), "VOID", "", RegexOptions.IgnoreCase).Trim();
                     result.flight1 = "VOID"; //行程
                 }
                 else if (!msgListAll[6].Trim().Contains(" "))
@@ -350,7 +350,7 @@ namespace PrintSystem.AppCode
                 }
                 else if (msgListAll[8].Trim().ToUpper().Contains("VOID") && msgListAll[8].Trim().ToUpper() != "VOID")
                 {
-                    result.fromcity2 = msgListAll[8].Trim().Replace("VOID", "").Trim();
+                    result.fromcity2 = Regex.Replace(msgListAll[8].Trim(), "VOID", "", RegexOptions.IgnoreCase).Trim();
                     result.flight2 = "VOID"; //行程 
                 }
                 else if (!msgListAll[8].Trim().Contains(" "))
@@ -380,7 +380,7 @@ namespace PrintSystem.AppCode
                 }
                 else if (msgListAll[10].Trim().ToUpper().Contains("VOID") && msgListAll[10].Trim().ToUpper() != "VOID")
                 {
-                    result.fromcity3 = msgListAll[10].Trim().Replace("VOID", "").Trim();
+                    result.fromcity3 = Regex.Replace(msgListAll[10].Trim(), "VOID", "", RegexOptions.IgnoreCase).Trim();
                     result.flight3 = "VOID"; //行程
                 }
                 else if (!msgListAll[10].Trim().Contains(" "))

@@ -298,13 +298,11 @@ namespace PrintSystem.AppCode
       {
         return null;
       }
-      // Exactly one top-level node is required, so an XML declaration or comment before the root
-      // makes this return null.
-      if (doc.ChildNodes.Count != 1) return null;
-      // Names compare case-insensitively here, unlike the XPath in the update methods, which is
-      // case-sensitive.
-      if (doc.ChildNodes[0].Name.ToLower() != typeof(T).Name.ToLower() + "s") return null;
-      XmlNode root = doc.ChildNodes[0];
+      // The root element is taken whatever stands before it, such as an XML declaration or a
+      // comment. Names compare case-insensitively here, unlike the XPath in the update methods,
+      // which is case-sensitive.
+      if (doc.DocumentElement.Name.ToLower() != typeof(T).Name.ToLower() + "s") return null;
+      XmlNode root = doc.DocumentElement;
       IList<T> items = new List<T>();
       foreach (XmlNode node in root.ChildNodes)
       {

@@ -162,9 +162,9 @@ namespace PrintSystem.AppCode.Utilities
         /// </summary>
         public static bool IsInteger(this string target)
         {
-            // Since ToInteger returns 0 on failure, "0" must be accepted separately; "00" or "-0"
-            // parse to 0 and are reported as not integers.
-            if (target == "0") return true;
+            // Since ToInteger returns 0 on failure, a text that parses to zero ("0", "00", "-0") is
+            // accepted separately, through a default that is not zero.
+            if (target.ToInteger(-1) == 0) return true;
             return target.ToInteger() != 0;
         }
         #endregion
