@@ -195,7 +195,7 @@ namespace PrintSystem.AppCode
         }
         else
         {
-          AddNewXmlDolder(xmlFilePath, items);
+          AddNewXmlFile(xmlFilePath, items);
         }
         return "success";
       }
@@ -224,7 +224,7 @@ namespace PrintSystem.AppCode
     /// <summary>
     /// Builds the root in memory and saves once after all items are attached.
     /// </summary>
-    static void AddNewXmlDolder(string file, IList<T> items)
+    static void AddNewXmlFile(string file, IList<T> items)
     {
       XmlDocument xmlDoc = new XmlDocument();
       XmlElement root = xmlDoc.CreateElement(typeof(T).Name + "s");
