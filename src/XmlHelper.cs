@@ -40,8 +40,7 @@ namespace PrintSystem.AppCode
           // An element lacking this attribute makes the indexer return null and this line throws.
           if (item.Attributes[strNodeName].Value == strPrimarykey)
           {
-            XmlElement xe = (XmlElement)item;
-            item.ParentNode.RemoveChild(xe);
+            item.ParentNode.RemoveChild(item);
             break;
           }
          
@@ -324,7 +323,7 @@ namespace PrintSystem.AppCode
         foreach (XmlAttribute att in xml_item.Attributes)
         {
           string att_key = att.Name.ToLower();
-          string att_value = att.Value.ToString();
+          string att_value = att.Value;
           foreach (PropertyInfo p in propertys)
           {
             if (p != null)
