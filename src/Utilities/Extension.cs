@@ -162,10 +162,10 @@ namespace PrintSystem.AppCode.Utilities
         /// </summary>
         public static bool IsInteger(this string target)
         {
-            // Since ToInteger returns 0 on failure, a text that parses to zero ("0", "00", "-0") is
-            // accepted separately, through a default that is not zero.
-            if (target.ToInteger(-1) == 0) return true;
-            return target.ToInteger() != 0;
+            // Asks int.TryParse, the parse ToInteger uses, directly: ToInteger returns 0 on
+            // failure, so its result cannot tell a failure from a text such as "0", "00" or "-0".
+            int value;
+            return int.TryParse(target, out value);
         }
         #endregion
 
